@@ -11,6 +11,7 @@ namespace Crosspromo
 		public tk2dUIItem CloseButton;
 		
 		public List<GameItem> GameItems;
+		public string ItemsUrl = "http://203.0.113.10/projects/mob_cross_promo/android/robotattack.json";
 		
 		void Start()
 		{
@@ -27,7 +28,7 @@ namespace Crosspromo
 		{		
 			if(GameItems == null)
 			{
-				StartCoroutine(StartLoad("http://203.0.113.10/projects/mob_cross_promo/android/robotattack.json"));
+				StartCoroutine(StartLoad(ItemsUrl));
 				return;
 			}
 			GenerateContent();

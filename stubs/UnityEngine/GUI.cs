@@ -37,6 +37,8 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style) { Show(position, text); }
 
+		public static bool Button(Rect position, string text) => Button(position, text, null);
+
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			if (!(Host.click is Vector2 p) || !Show(position, text).Contains(p)) return false;

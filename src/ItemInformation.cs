@@ -1,0 +1,5 @@
+/// <summary>
+/// A store item, as IAppPurchase reports it.
+/// </summary>
+public class ItemInformation {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// A finished purchase, as IAppPurchase reports it.
+/// </summary>
+public class PurchaseInformation {
+}
