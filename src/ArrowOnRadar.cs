@@ -33,9 +33,8 @@ public class ArrowOnRadar : AIPath {
 
 				if (path != null && path.vectorPath.Count != 0) {
 						Vector2 dir2 = new Vector2 (path.vectorPath [i].x - transform.position.x, path.vectorPath [i].z - transform.position.z).normalized;
-						// Atan of x/y loses the quadrant, so targets behind read like ones in
-						// front; a zero y divides to infinity, which Atan turns into 90 degrees.
-						float Angle = Mathf.Atan (dir2.x / dir2.y) * 180 / 3.1415927f + 84 + (93 - transform.rotation.eulerAngles.y);
+						// Atan2 keeps the quadrant, so targets behind read as behind.
+						float Angle = Mathf.Atan2 (dir2.x, dir2.y) * 180 / 3.1415927f + 84 + (93 - transform.rotation.eulerAngles.y);
 						arrow.transform.localRotation = Quaternion.Euler (0, 0, -Angle);
 				} 
 		}

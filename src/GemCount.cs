@@ -9,9 +9,11 @@ public class GemCount : MonoBehaviour {
 		void Update () {
 				int gems = GameData.SharedGameData.Gems;
 				
-				// Red marks having no gems, but the colour is never set back once gems come in.
+				// Red marks having no gems; white again once gems come in.
 				if (gems < 1) {
 						_gemCount.color = Color.red; 
+				} else {
+						_gemCount.color = Color.white;
 				}
 		
 				_gemCount.text = (gems).ToString();

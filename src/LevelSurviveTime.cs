@@ -19,9 +19,7 @@ public class LevelSurviveTime : MonoBehaviour {
 		// One spare slot; only indices below maxNumberOfBirth are filled and activated.
 		_robots = new GameObject [maxNumberOfBirth+1];
 		for (int i = 0; i < maxNumberOfBirth; i++) {
-			// Only the first two spawn points are ever used, so pointOfBirth needs at least two
-			// entries.
-			int k = Random.Range(0, 2);
+			int k = Random.Range(0, pointOfBirth.Length);
 			_robots[i] = Instantiate(RobotPrefub,pointOfBirth[k].transform.position, pointOfBirth[k].transform.rotation) as GameObject;
 			_robots[i].SetActive (false);
 		}

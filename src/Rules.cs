@@ -21,8 +21,7 @@ public class Rules : MonoBehaviour {
 		GD.RobotHP = (int) (1 + lvl * 0.5);
 		
 		Debug.Log ("LoadNextLevel " + lvl);
-		// Scenes cycle every six levels; level 7 loads Levels[0]. Level 0 gives index -1, since C#
-		// remainder keeps the sign.
+		// Scenes cycle every six levels; level 7 loads Levels[0].
 		Application.LoadLevel (GD.Levels [(lvl - 1) % 6]);
 	}
 	

@@ -236,12 +236,12 @@ public class TimeScript : MonoBehaviour {
 
 						style.alignment = TextAnchor.MiddleRight;
 			
-						// The two buttons share an area and either one revives. Each revive needs
-						// one more gem than the last in hand, yet only one gem is taken.
+						// The two buttons share an area and either one revives. Each revive costs
+						// one more gem than the last.
 						if ((GUI.Button (new Rect (0.1f * windowPopup.width, 0.25f * windowPopup.height, 0.8f * windowPopup.width, 0.4f * windowPopup.height), string.Empty, style) || GUI.Button (new Rect (0.1f * windowPopup.width, 0.25f * windowPopup.height, 0.47f * windowPopup.width, 0.4f * windowPopup.height), Local.Revive () + " -" + (countRevive + 1).ToString () , style)) && gemCount >= countRevive + 1) {
 								countRevive ++;
 								if (g != null) {
-										g.GetComponent<GameData> ().setGems (gemCount - 1);
+										g.GetComponent<GameData> ().setGems (gemCount - countRevive);
 								}
 								
 								MSP.relive ();
@@ -300,7 +300,7 @@ public class TimeScript : MonoBehaviour {
 								style.alignment = TextAnchor.MiddleRight;
 								style.fontSize = litleFont;
 								
-								GUI.Label (new Rect (0.1f * windowPopup.width, 0.25f * windowPopup.height, 0.5f * windowPopup.width, 0.2f * windowPopup.height), Local.Timee () + Local.bonus (), style);
+								GUI.Label (new Rect (0.1f * windowPopup.width, 0.25f * windowPopup.height, 0.5f * windowPopup.width, 0.2f * windowPopup.height), Local.Timebonus (), style);
 
 								if (deltaTime * i <= 4) {
 										bonusCount = (int)(countAddBonus * (deltaTime * i / 4)) + string.Empty;

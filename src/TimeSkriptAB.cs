@@ -14,8 +14,7 @@ public class TimeSkriptAB : MonoBehaviour {
 		private GUIStyle style = new GUIStyle ();		//Стиль текста
 
 		void Start () {
-				// Start text is fixed at 90 sec, whatever GameTime is set to.
-				timeString = "90 sec";
+				timeString = (GameTime).ToString () + " sec";
 				prevTime = Time.time;
 				style.font = font;
 				style.fontSize = 50;
