@@ -41,7 +41,8 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
-			if (!(Host.click is Vector2 p) || !Show(position, text).Contains(p)) return false;
+			Rect onScreen = Show(position, text);
+			if (!(Host.click is Vector2 p) || !onScreen.Contains(p)) return false;
 			Host.click = null;
 			return true;
 		}

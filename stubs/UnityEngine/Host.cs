@@ -70,6 +70,7 @@ namespace UnityEngine
 			GameObject.scene.Clear();
 			pendingDestroy.Clear();
 			pendingLevel = null;
+			Application.loadedLevelName = "";
 			Time.time = 0;
 			Time.timeScale = 1;
 		}
