@@ -11,7 +11,6 @@ public class MSPFps : MonoBehaviour {
 		public MSPControl MSPControl;						//HUD controls
 
 		void Start () {
-				life = 100;
 				CompleteInit = true;
 		}
 

@@ -35,6 +35,9 @@ public abstract class Scene
 		Host.Frame(0.02f);
 	}
 
+	protected static void Near(Vector3 expected, Vector3 actual) =>
+		Assert.True(Vector3.Distance(expected, actual) < 1e-3f, expected + " != " + actual);
+
 	protected static GameData Gamedata() => Add<GameData>("Gamedata");
 
 	// The player with its collider, hit indicators and HUD controls.
@@ -83,6 +86,7 @@ public abstract class Scene
 		var head = Add<MyRobotHeadShoot>("Head");
 		head.transform.parent = robot.transform;
 		head.transform.localPosition = new Vector3(0, 2, 0);
+		head.gameObject.AddComponent<SphereCollider>();
 		head.robotLive = live;
 		head.myRobotCntrl = control;
 		head.HeadShootPrefub = new GameObject("HeadShot");
