@@ -124,15 +124,15 @@ public class SavedProgressTests : Scene
 	}
 
 	[Fact]
-	public void SoundOffMutesAllSound()
+	public void SoundOffMutesAllSoundAndAMissingGamedataLeavesItOn()
 	{
 		PlayerPrefs.SetInt("Sound", 0);
 		var data = Gamedata();
 		Add<SoundOFF>("Sound");
 		Host.Frame(0.02f);
 		Assert.Equal(0, AudioListener.volume);
-		data.Sound = 1;
-		Host.Frame(0.02f);
+		Object.Destroy(data.gameObject);
+		Run(0.04f);
 		Assert.Equal(1, AudioListener.volume);
 	}
 }
