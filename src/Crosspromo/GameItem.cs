@@ -3,7 +3,6 @@ using System.Text.Json;
 
 namespace Crosspromo
 {
-	[System.Serializable]
 	public class GameItem
 	{
 		public string ImageUrl;
