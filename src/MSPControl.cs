@@ -10,6 +10,7 @@ public class MSPControl : MonoBehaviour {
 		public tk2dUIItem fireButton;
 		public tk2dUIItem medicineButton;
 		public MedicineTutorial medicineTutorial;
+		public GameObject timer;
 		public LayerMask shotLayers = -1;
 		public float shotDistance = 100;
 
@@ -20,6 +21,7 @@ public class MSPControl : MonoBehaviour {
 				pauseButton.OnClick += () => {
 						PauseStatus = true;
 						pauseButton.gameObject.SetActive (false);
+						timer.SendMessage ("Pause");
 				};
 				fireButton.OnClick += Fire;
 				medicineButton.OnClick += UseMedicine;

@@ -163,6 +163,7 @@ public class TimeScript : MonoBehaviour {
 				style.fontSize = bigFont;
 
 				style.alignment = TextAnchor.MiddleLeft;
+				GUI.Label (new Rect (ScreenSize.x * 0.2f, ScreenSize.y * 0.1f, ScreenSize.x * 0.1f, ScreenSize.y * 0.1f), timeString, style);
 				if (dead) {
 						if (!hahaPlayed) {
 								audio.Stop ();

@@ -3,11 +3,12 @@ using Xunit;
 
 public class RoundTests : Scene
 {
-	// The round's clock, as a level sets it up beside the localisation.
+	// The round's clock on the level's timer object, as a level sets it up beside the localisation.
 	static TimeScript Clock(MSPFps player, bool ab, float seconds)
 	{
 		Add<LocalSkript>("Localization");
-		var clock = Add<AudioSource>("Clock").gameObject.AddComponent<TimeScript>();
+		player.MSPControl.timer.AddComponent<AudioSource>();
+		var clock = player.MSPControl.timer.AddComponent<TimeScript>();
 		clock.MSP = player;
 		clock.AB = ab;
 		clock.GameTime = seconds;
@@ -83,16 +84,22 @@ public class RoundTests : Scene
 	}
 
 	[Fact]
-	public void AnAToBWinPaysTheTimeLeftAsBonus()
+	public void ReachingBWinsAnAToBRoundAndPaysTheTimeLeftAsBonus()
 	{
 		var data = Gamedata();
 		var player = Player();
-		var clock = Clock(player, true, 30);
+		Clock(player, true, 30);
+		player.MSPControl.timer.AddComponent<TimeSkriptAB>().player = player.gameObject;
+		var b = Add<PointB>("B");
+		b.transform.position = new Vector3(0, 0, 20);
+		(b.pointRadius, b.collisionLayers, b.timer) = (2, -1, player.MSPControl.timer);
+		Add<SphereCollider>("Robot").transform.position = new Vector3(0, 0, 19);
 		player.countKilledRobot = 1;
-		Host.Frame(0.02f);
-		clock.Won();
+		Run(0.1f);
+		Assert.False(Shows("You won!") || Shows("Time bonus"));
+		player.transform.position = new Vector3(0, 0, 19);
 		Run(3f);
-		Assert.True(Shows("Time bonus") && Shows("30"));
+		Assert.True(Shows("You won!") && Shows("Time bonus") && Shows("30"));
 		Tap("Menu");
 		Assert.Equal(new[] { 2 * 27 + 30 * 11, 2 }, new[] { data.Coins, data.Level });
 	}
@@ -106,9 +113,10 @@ public class RoundTests : Scene
 		Clock(player, false, 60);
 		player.countKilledRobot = 3;
 		Host.Frame(0.02f);
+		Assert.True(Shows("60 sec"));
 		pause.SimulateClick();
 		Host.Frame(0.02f);
-		Assert.Equal((0f, false), (Time.timeScale, pause.gameObject.activeSelf));
+		Assert.Equal((0f, false, false), (Time.timeScale, pause.gameObject.activeSelf, Shows("60 sec")));
 		Tap("Return");
 		Assert.Equal((1f, true), (Time.timeScale, pause.gameObject.activeSelf));
 		pause.SimulateClick();
@@ -121,19 +129,16 @@ public class RoundTests : Scene
 	public void TheAToBLabelCountsDownAndTellsTheOutcome()
 	{
 		var player = Player();
-		var label = Add<TimeSkriptAB>("Label");
+		var label = player.MSPControl.timer.AddComponent<TimeSkriptAB>();
 		label.player = player.gameObject;
 		label.GameTime = 20;
 		Host.Frame(0.02f);
 		Assert.True(Shows("20 sec"));
 		Run(1.1f);
 		Assert.True(Shows("19 sec"));
-		label.Pause();
+		player.MSPControl.pauseButton.SimulateClick();
 		Host.Frame(0.02f);
 		Assert.True(Shows("Pause"));
-		label.Won();
-		Host.Frame(0.02f);
-		Assert.True(Shows("You won!"));
 		label.GameTime = 0;
 		Host.Frame(0.02f);
 		Assert.True(Shows("Time is up!"));

@@ -55,6 +55,7 @@ public abstract class Scene
 		control.pauseButton = Add<tk2dUIItem>("pause");
 		control.fireButton = Add<tk2dUIItem>("fire");
 		control.medicineButton = Add<tk2dUIItem>("medicine");
+		control.timer = new GameObject("Timer");
 		return player;
 	}
 
