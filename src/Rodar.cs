@@ -18,7 +18,8 @@ public class Rodar : MonoBehaviour {
 	public float rodarRadius;
   	// Use this for initialization
 	void Start () {
-		// Room for 15 markers. length counts how many have been created so far.
+		// Room for 15 markers, grown when more are found. length counts how many have been created
+		// so far.
 		pointsOnRadar = new GameObject[15];
 	}
 	
@@ -40,6 +41,9 @@ public class Rodar : MonoBehaviour {
         		xPoint = xPoint * 0.38f / rodarRadius; 
         		zPoint = zPoint * 0.38f / rodarRadius;
         		pointsOnRadar[i].transform.localPosition = new Vector3(xPoint, zPoint, -10);
+			}
+			if (sphereHit.Length > pointsOnRadar.Length) {
+				System.Array.Resize (ref pointsOnRadar, sphereHit.Length);
 			}
 			for (int i = length; i < sphereHit.Length; i++) {
 				pointsOnRadar[i] = Instantiate (PointOnRadarPrefub, transform.position, Quaternion.identity) as GameObject;

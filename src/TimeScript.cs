@@ -73,6 +73,8 @@ public class TimeScript : MonoBehaviour {
 						Local = Lo.GetComponent<LocalSkript> ();
 						sec = Local.sec ();
 				} else {
+						// The popups still need their text, so a level started on its own makes one.
+						Local = new GameObject ("Localization").AddComponent<LocalSkript> ();
 						sec = "sec";
 				}
 

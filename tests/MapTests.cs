@@ -49,6 +49,9 @@ public class MapTests : Scene
 		Object.Destroy(near);
 		Run(0.04f);
 		Near(new Vector3(0, 0, 60), map.GetChild(1).localPosition);
+		for (int i = 0; i < 16; i++) Object.Instantiate(far.gameObject, new Vector3(i, 0, 1), Quaternion.identity);
+		Host.Frame(0.02f);
+		Assert.Equal(17, map.childCount);
 	}
 
 	[Fact]

@@ -3,10 +3,11 @@ using Xunit;
 
 public class RoundTests : Scene
 {
-	// The round's clock on the level's timer object, as a level sets it up beside the localisation.
-	static TimeScript Clock(MSPFps player, bool ab, float seconds)
+	// The round's clock on the level's timer object, as a level sets it up beside the localisation
+	// or, started on its own, without it.
+	static TimeScript Clock(MSPFps player, bool ab, float seconds, bool localised = true)
 	{
-		Add<LocalSkript>("Localization");
+		if (localised) Add<LocalSkript>("Localization");
 		player.MSPControl.timer.AddComponent<AudioSource>();
 		var clock = player.MSPControl.timer.AddComponent<TimeScript>();
 		clock.MSP = player;
@@ -55,7 +56,7 @@ public class RoundTests : Scene
 	{
 		var data = Gamedata();
 		var player = Player();
-		var clock = Clock(player, true, 2);
+		var clock = Clock(player, true, 2, localised: false);
 		player.countKilledRobot = 2;
 		Run(2.2f);
 		Assert.True(Shows("Revive -1") && Shows("Died"));
