@@ -65,9 +65,9 @@ public class MyRobotAttakedPlayer : MonoBehaviour {
 				}
 				if ( (shotDo == true )) {
 					// Shooting ends only after 0.15 s have passed and either the ray no longer
-					// reaches the player or the robot is dead.
+					// reaches the player, the robot is dead or the player is.
 					if ( Time.time - shotBeginTime > 0.15f ) {
-						if ( !hitCollider || hitCollider.gameObject != target || !robotLive.isLive()) {
+						if ( !hitCollider || hitCollider.gameObject != target || !robotLive.isLive() || !mspFps.isLive()) {
 							shotDo = false;
 						}
 					}

@@ -19,19 +19,19 @@ public class RotateFrigate : MonoBehaviour {
 	
 		void Update () {
 		//X 
-				if (Mathf.Abs (transform.rotation.eulerAngles.x - BeginAngle.x) > granzeX) {
+				if (Mathf.Abs (Mathf.DeltaAngle (BeginAngle.x, transform.rotation.eulerAngles.x)) > granzeX) {
 						xUp = -xUp;
 				}
 				transform.Rotate (new Vector3 (xUp * Time.deltaTime, 0, 0));
 
 		//Y
-				if (Mathf.Abs (transform.rotation.eulerAngles.y - BeginAngle.y) > granzeY) {
+				if (Mathf.Abs (Mathf.DeltaAngle (BeginAngle.y, transform.rotation.eulerAngles.y)) > granzeY) {
 						yUp = -yUp;
 				}
 				transform.Rotate (new Vector3 (0, yUp * Time.deltaTime, 0));
 
 		//Z		
-				if (Mathf.Abs (transform.rotation.eulerAngles.z - BeginAngle.z) > granzeZ) {
+				if (Mathf.Abs (Mathf.DeltaAngle (BeginAngle.z, transform.rotation.eulerAngles.z)) > granzeZ) {
 						zUp = -zUp;
 				}
 				transform.Rotate (new Vector3 (0, 0, zUp * Time.deltaTime));

@@ -36,11 +36,13 @@ namespace Crosspromo
 			if (!www.isDone || !string.IsNullOrEmpty(www.error))
 			{
 				Debug.LogError("More games Load Failed");
+				www.Dispose();
 				yield break;
 			}
 			   
 	        Texture2D texTmp = new Texture2D(512, 256, TextureFormat.ARGB32, false);
 	        www.LoadImageIntoTexture(texTmp);
+			www.Dispose();
 			Debug.Log(texTmp.format); 
 
 	        var anchorPos = tk2dSpriteGeomGen.GetAnchorOffset(tk2dBaseSprite.Anchor.MiddleCenter, texTmp.width, texTmp.height);

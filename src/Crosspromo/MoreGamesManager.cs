@@ -64,10 +64,12 @@ namespace Crosspromo
 			if (!www.isDone || !string.IsNullOrEmpty(www.error))
 			{
 				Debug.LogError("More games Load Failed");
+				www.Dispose();
 				yield break;
 			}
 			
 			GameItems = GameItem.ParseItems(www.text);
+			www.Dispose();
 			GenerateContent();
 		}
 

@@ -200,6 +200,8 @@ namespace UnityEngine
 		public static float Abs(float f) => Math.Abs(f);
 		public static float Atan(float f) => (float)Math.Atan(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+		// The shortest turn from current to target, between -180 and 180.
+		public static float DeltaAngle(float current, float target) => (float)Math.IEEERemainder(target - current, 360);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Clamp01(float value) => Math.Clamp(value, 0, 1);
 	}

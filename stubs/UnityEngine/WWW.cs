@@ -2,28 +2,33 @@
 using System;
 using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW
+	public class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient();
 		readonly Task download;
+		readonly CancellationTokenSource cancel = new CancellationTokenSource();
 		byte[] bytes = new byte[0];
 
 		public WWW(string url)
 		{
 			download = Task.Run(async () => {
 				try {
-					var response = await client.GetAsync(url);
+					var response = await client.GetAsync(url, cancel.Token);
 					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
-					bytes = await response.Content.ReadAsByteArrayAsync();
+					bytes = await response.Content.ReadAsByteArrayAsync(cancel.Token);
 				} catch (Exception e) {
 					error = e.Message;
 				}
 			});
 		}
+
+		// Stops a download still running.
+		public void Dispose() => cancel.Cancel();
 
 		public bool isDone => download.IsCompleted;
 		public string error { get; private set; }
